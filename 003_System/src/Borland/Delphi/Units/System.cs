@@ -1,0 +1,255 @@
+using System;
+using System.Resources;
+using System.Reflection;
+using System.Collections;
+using System.Threading;
+using System.Text;
+using System.Runtime.InteropServices;
+
+namespace Borland.Delphi.Units {
+  public sealed class System {
+    public static Encoding AnsiEncoding;
+
+    /// <summary>
+    /// Row 0 holds ordinary years and row 1 leap years. Only February differs, 28 against 29.
+    /// </summary>
+    public static readonly ushort[][] MonthDays = new ushort[][] {
+      new ushort[] { 
+            (ushort) 31, (ushort) 28, (ushort) 31, (ushort) 30, (ushort) 31, (ushort) 30, 
+            (ushort) 31, (ushort) 31, (ushort) 30, (ushort) 31, (ushort) 30, (ushort) 31
+        }, 
+      new ushort[] { 
+            (ushort) 31, (ushort) 29, (ushort) 31, (ushort) 30, (ushort) 31, (ushort) 30, 
+            (ushort) 31, (ushort) 31, (ushort) 30, (ushort) 31, (ushort) 30, (ushort) 31
+        }
+    };
+    public static int RandSeed;
+    public static object SystemCriticalSection;
+    public static object SystemObject;
+    public static TVCLFreeNotify VCLFreeNotify;
+    public static TVCLGetClassName VCLGetClassName;
+    public static bool TraditionalClassNames;
+    public static IProxySystemSupport ProxySystemSupport;
+    internal static Hashtable ResourceManagers;
+    internal static Thread LMainThread;
+    internal static int LastRandSeed;
+    internal static Hashtable MetaTypeMap;
+    internal static Hashtable MethodMaps;
+    internal static _FinalizeHandler OnProcessExit;
+
+    /// <summary>
+    /// Static fields are reset before Initialize, so LastRandSeed starts at -1 and differs from
+    /// RandSeed 0.
+    /// </summary>
+    static System() {
+      RandSeed = 0;
+      TraditionalClassNames = false;
+      ProxySystemSupport = null;
+      LastRandSeed = -1;
+      Initialize();
+    }
+
+    /// <summary>
+    /// Keeps one ResourceManager per assembly, read from the "_ResourceStrings" resource base name.
+    /// Returns null when ID is absent.
+    /// </summary>
+    public static string LoadResourceString(Type AType, string ID) {
+      string result;
+      Hashtable htable;
+      if (ResourceManagers == null) {
+        ResourceManagers = new Hashtable();
+      }
+      ResourceManager resourceManager;
+      Assembly asm = AType.Assembly;
+      resourceManager = ResourceManagers[asm] as ResourceManager;
+      if (resourceManager == null) {
+        resourceManager = new ResourceManager("_ResourceStrings", asm);
+        // Copy-on-write: a clone is filled and then swapped in, so readers never see a table while
+        // it is being changed. If two threads race, the Contains check keeps whichever entry was
+        // added first.
+        htable = ResourceManagers.Clone() as Hashtable;
+        if (!htable.Contains(asm)) {
+          htable.Add(asm, resourceManager);
+        }
+        ResourceManagers = htable;
+      }
+      result = resourceManager.GetString(ID);
+      return result;
+    }
+
+    internal static void InitMetaTypeMap() {
+      if (MetaTypeMap == null) {
+        MetaTypeMap = new Hashtable();
+      }
+    }
+
+    /// <summary>
+    /// Same copy-on-write swap as ResourceManagers. A handle that is already present keeps its
+    /// first meta record.
+    /// </summary>
+    internal static void AddtoMetaTypeMap(RuntimeTypeHandle ATypeHandle, Object AClass) {
+      Hashtable htable;
+
+      htable = MetaTypeMap.Clone() as Hashtable;
+      if (!htable.Contains(ATypeHandle)) {
+        htable.Add(ATypeHandle, AClass);
+      }
+      MetaTypeMap = htable;
+    }
+
+    public static Borland.Delphi.TClassMeta GetClassMeta(RuntimeTypeHandle ATypeHandle) {
+      InitMetaTypeMap();
+      Type metaType;
+      Borland.Delphi.TClassMeta metaRecord = MetaTypeMap[ATypeHandle] as Borland.Delphi.TClassMeta;
+      if (metaRecord == null) {
+        global::System.Type type;
+
+        type = Type.GetTypeFromHandle(ATypeHandle);
+
+        metaType = type;
+        if (!metaType.IsSubclassOf(typeof(Borland.Delphi.TClassMeta))) {
+          metaType = metaType.GetNestedType(String.Concat("@Meta", metaType.Name), BindingFlags.Public | BindingFlags.NonPublic);
+        }
+        if (metaType != null) {
+          metaRecord = metaType.GetField("@Instance").GetValue(null) as Borland.Delphi.TClassMeta;
+        }
+        else {
+          metaType = type.BaseType;
+          if (metaType != null) {
+            Borland.Delphi.TClassMeta superClassMeta;
+            // Recursion climbs the base types and stops at a type with no BaseType.
+            superClassMeta = System.GetClassMeta(metaType.TypeHandle);
+            metaType = superClassMeta.GetType();
+            if (metaType.IsSubclassOf(typeof(Borland.Delphi.TClassMeta))) {
+              Type[] paramsTypes = new Type[0];
+
+              ConstructorInfo constr;
+              constr = metaType.GetConstructor(paramsTypes);
+              if (constr != null) {
+                metaRecord = constr.Invoke(null) as Borland.Delphi.TClassMeta;
+                metaRecord.SetInstanceType(ATypeHandle);
+              }
+            }
+          }
+          if (metaRecord == null) {
+            metaRecord = new Borland.Delphi.TClassMeta(ATypeHandle);
+          }
+
+        }
+        AddtoMetaTypeMap(ATypeHandle, metaRecord);
+      }
+      return metaRecord;
+    }
+    /// <summary>
+    /// Null gives null, and a meta object is returned as its own meta.
+    /// </summary>
+    public static Borland.Delphi.TClassMeta GetObjectClassMeta(object Obj) {
+      Borland.Delphi.TClassMeta result;
+      if (Obj == null) {
+        result = null;
+      }
+      else {
+        if (Obj is Borland.Delphi.TClassMeta) {
+          result = (Obj as Borland.Delphi.TClassMeta);
+        }
+        else {
+          result = GetClassMeta(Obj.GetType().TypeHandle);
+        }
+      }
+      return result;
+    }
+
+    /// <summary>
+    /// Takes the value of the first public field as the message ID, so that field must be an int. A
+    /// type with no public fields throws.
+    /// </summary>
+    internal static int GetMessageID(Object Obj) {
+      global::System.Reflection.FieldInfo field;
+      field = Obj.GetType().GetFields()[0];
+      int result = (int)field.GetValue(Obj);
+      return result;
+    }
+
+    public static int StringLength([In()] String Dest) {
+      int result = 0;
+      if (Dest != null) {
+        result = Dest?.Length ?? 0;
+      }
+      return result;
+    }
+
+    /// <summary>
+    /// Ordinal comparison by char code that returns only -1, 0 or 1. Null counts as empty. A
+    /// shorter string that is a prefix sorts first, so "ab" vs "abc" gives -1.
+    /// </summary>
+    public static int CompareStrings([global::System.Runtime.InteropServices.In] string L, [global::System.Runtime.InteropServices.In] string R) {
+      int result;
+      char Chr;
+      char Chr1;
+      int LLen = StringLength(L);
+      int RLen;
+      int MaxLen = StringLength(R);
+      result = 1;
+      // result is the 1-based position scanned, and MaxLen holds the length of R.
+      while (result <= LLen && result <= MaxLen) {
+        Chr = L[result - 1];
+        Chr1 = R[result - 1];
+        if (Chr != Chr1) {
+          if (Chr < Chr1) {
+            return -1;
+          }
+          return 1;
+        }
+        result++;
+      }
+      // Reached with no mismatch, so the longer string is the greater one.
+      if (result <= LLen) {
+        RLen = 1;
+      }
+      else {
+        if (result <= MaxLen) {
+          RLen = -1;
+        }
+        else {
+          RLen = 0;
+        }
+      }
+      return RLen;
+    }
+    public static void Initialize() {
+      SystemCriticalSection = new TCriticalSection();
+      // Encoding.Default gives the device's ANSI code page.
+      AnsiEncoding = Encoding.Default;
+      // Records the thread that first touched this class as the main thread.
+      LMainThread = global::System.Threading.Thread.CurrentThread;
+    }
+
+    /// <summary>
+    /// Never instantiated; its fields only reference the runtime types so they stay linked in.
+    /// </summary>
+    private class TypeReferences {
+      private object TObject;
+      private Attribute TCustomAttribute;
+      private Exception Exception;
+      private Borland.Delphi.TClassHelperBase TClassHelperBase;
+      private MessageMethodAttribute MessageMethodAttribute;
+      private RuntimeRequiredAttribute RuntimeRequiredAttribute;
+      private TUnitNameAttribute TUnitNameAttribute;
+      private TMethodAttribute TMethodAttribute;
+      private TClassHelperAttribute TClassHelperAttribute;
+      private IFreeNotify IFreeNotify;
+      private MemberInfo TMethodCode;
+      private Borland.Delphi.TObjectHelper TObjectHelper;
+      private TResourceKeyStringAttribute TResourceKeyStringAttribute;
+      private object TInterfacedObject;
+      private TAliasTypeBase TAliasTypeBase;
+      private TAliasTypeAttribute TAliasTypeAttribute;
+      private ushort[] TDayTable;
+      private TVCLFreeNotify TVCLFreeNotify;
+      private TVCLGetClassName TVCLGetClassName;
+      private IProxySystemSupport IProxySystemSupport;
+      private Borland.Delphi.TArrayHelper TArrayHelper;
+      private Borland.Delphi.TRuntimeHelpersHelper TRuntimeHelpersHelper;
+    }
+  }
+}
