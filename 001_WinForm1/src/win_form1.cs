@@ -153,7 +153,7 @@ namespace WinForm1
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TWinForm1Meta : global::Borland.Delphi.a
+		public class TWinForm1Meta : global::Borland.Delphi.TMetaClass
 		{
 			public static TWinForm1Meta Instance;
 			public TWinForm1Meta() : base()
@@ -282,53 +282,53 @@ namespace Borland.Delphi.Units
 			}
 			MetaTypeMap = LMap;
 		}
-		public static a GetMetaClass(global::System.RuntimeTypeHandle ATypeHandle)
+		public static TMetaClass GetMetaClass(global::System.RuntimeTypeHandle ATypeHandle)
 		{
-			a RetVal;
+			TMetaClass RetVal;
 			global::System.Type LBaseType, LMetaType;
 			InitMetaTypeMap();
-			RetVal = MetaTypeMap[ATypeHandle] as a;
+			RetVal = MetaTypeMap[ATypeHandle] as TMetaClass;
 			if (RetVal == null) {
 				LBaseType = global::System.Type.GetTypeFromHandle(ATypeHandle);
 				LMetaType = LBaseType;
-				if (!LMetaType.IsSubclassOf(typeof(a))) {
+				if (!LMetaType.IsSubclassOf(typeof(TMetaClass))) {
 					LMetaType = LMetaType.GetNestedType("@Meta" + LMetaType.Name, BindingFlags.Public | BindingFlags.NonPublic);
 				}
 				if (LMetaType != null) {
-					RetVal = LMetaType.GetField("@Instance").GetValue(null) as a;
+					RetVal = LMetaType.GetField("@Instance").GetValue(null) as TMetaClass;
 				} else {
 					LMetaType = LBaseType.BaseType;
 					if (LMetaType != null) {
-						a LMetaInstance;
+						TMetaClass LMetaInstance;
 						// Recurses up the base chain, so every ancestor gets a cached entry too.
 						LMetaInstance = GetMetaClass(LMetaType.TypeHandle);
 						LMetaType = LMetaInstance.GetType();
-						if (LMetaType.IsSubclassOf(typeof(a))) {
+						if (LMetaType.IsSubclassOf(typeof(TMetaClass))) {
 							ConstructorInfo LCtor;
 							global::System.Type[] args = new global::System.Type[0] { };
 							LCtor = LMetaType.GetConstructor(args);
 							if (LCtor != null) {
-								RetVal = LCtor.Invoke(null) as a;
+								RetVal = LCtor.Invoke(null) as TMetaClass;
 								RetVal.SetInstanceType(ATypeHandle);
 							}
 						}
 					}
 					if (RetVal == null) {
-						RetVal = new a(ATypeHandle);
+						RetVal = new TMetaClass(ATypeHandle);
 					}
 				}
 				AddtoMetaTypeMap(ATypeHandle, RetVal);
 			}
 			return RetVal;
 		}
-		public static a GetMetaClassOf(object Obj)
+		public static TMetaClass GetMetaClassOf(object Obj)
 		{
-			a RetVal;
+			TMetaClass RetVal;
 			// Null gives null; an object that is already a meta class is returned as is.
 			if (Obj == null) {
 				RetVal = null;
-			} else if (Obj is a) {
-				RetVal = Obj as a;
+			} else if (Obj is TMetaClass) {
+				RetVal = Obj as TMetaClass;
 			} else {
 				RetVal = GetMetaClass(Obj.GetType().TypeHandle);
 			}
@@ -399,7 +399,7 @@ namespace Borland.Delphi.Units
 		}
 		public static void InitSystem()
 		{
-			SystemObject = (new c());
+			SystemObject = (new RootObject());
 			AnsiEncoding = Encoding.Default;
 			// Records the thread that first touches this class as the main thread.
 			LMainThread = Thread.CurrentThread;

@@ -8,7 +8,7 @@ public interface IProxySystemSupport
 	/// <summary>
 	/// Returns whether a method named AName was found for AClass; ACode receives its member.
 	/// </summary>
-	bool GetMethodAddress([TAliasType(typeof(SystemBorlandvclvclbasinttypesTClass))] SystemBorlandvclvclbasinttypesTClass AClass, [System.Runtime.InteropServices.InAttribute] string AName, out MemberInfo ACode);
+	bool GetMethodAddress([TAliasType(typeof(TClass))] TMetaClass AClass, [System.Runtime.InteropServices.InAttribute] string AName, out MemberInfo ACode);
 }
 
 public interface IFreeNotify

@@ -124,7 +124,7 @@ namespace Borland.Delphi
 		{
 			// Goes from the instance to its class, then to its Type, and back to the class object
 			// registered for that type handle.
-			return Units.System.GetClassObject(TObjectHelper.ClassInfo(Units.System.GetInstanceClassType(Self)).TypeHandle);
+			return Units.System.GetMetaClass(TObjectHelper.ClassInfo(Units.System.GetMetaFromObject(Self)).TypeHandle);
 		}
 
 		[TMethod(36u)]
@@ -241,7 +241,7 @@ namespace Borland.Delphi
 			// && binds tighter than ||, so the name is returned only when the member is declared
 			// on this class or on a type it is assignable to.
 			if (ACode == null
-				|| Units.System.StrComp(ACode.Name, "") == 0
+				|| Units.System.CompareStrings(ACode.Name, "") == 0
 				|| ACode.DeclaringType == null
 				|| ACode.DeclaringType.Equals(TObjectHelper.ClassInfo(Self)) == false
 				&& ACode.DeclaringType.IsAssignableFrom(TObjectHelper.ClassInfo(Self)) == false)
@@ -292,10 +292,10 @@ namespace Borland.Delphi
 					{
 						Units.System.MethodMaps = new System.Collections.Hashtable();
 					}
-					MethodMap methodMap = (MethodMap)Units.System.MethodMaps[InstanceClass.TypeHandle];
+					MessageTable methodMap = (MessageTable)Units.System.MethodMaps[InstanceClass.TypeHandle];
                     if (methodMap == null)
                     {
-                        methodMap = new MethodMap(InstanceClass);
+                        methodMap = new MessageTable(InstanceClass);
                         Units.System.MethodMaps[InstanceClass.TypeHandle] = methodMap;
                     }
 					// found a method on this class level

@@ -13,7 +13,7 @@ namespace Borland.Delphi
 		[TMethod(38u)]
 		public static void RunClassConstructor(RuntimeTypeHandle AType)
 		{
-			Type.GetTypeFromHandle(AType);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(AType);
 		}
 	}
 }

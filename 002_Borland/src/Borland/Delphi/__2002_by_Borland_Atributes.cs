@@ -83,8 +83,8 @@ internal class MessageTable {
         TObjectHelper.Free(this);
     }
 
-    [return: TAliasType(typeof(MetaObject))]
-    public MetaObject ClassType() {
+    [return: TAliasType(typeof(TMetaClass))]
+    public TMetaClass ClassType() {
         return TObjectHelper.ClassType(this);
     }
     [TMethod(4u)]
@@ -96,8 +96,8 @@ internal class MessageTable {
         return TObjectHelper.ClassNameIs(Self, Name);
     }
     [TMethod(4u)]
-    [return: TAliasType(typeof(MetaObject))]
-    public static MetaObject ClassParent(MessageTable.MessageTableClass Self) {
+    [return: TAliasType(typeof(TMetaClass))]
+    public static TMetaClass ClassParent(MessageTable.MessageTableClass Self) {
         return TObjectHelper.ClassParent(Self);
     }
     [TMethod(4u)]
@@ -105,7 +105,7 @@ internal class MessageTable {
         return TObjectHelper.ClassInfo(Self);
     }
     [TMethod(4u)]
-    public static Boolean InheritsFrom(MessageTable.MessageTableClass Self, MetaObject AClass) {
+    public static Boolean InheritsFrom(MessageTable.MessageTableClass Self, TMetaClass AClass) {
         return TObjectHelper.InheritsFrom(Self, AClass);
     }
     [TMethod(4u)]
@@ -133,7 +133,7 @@ internal class MessageTable {
     }
 
     [CLSCompliant(false), ComVisible(false)]
-    public class MessageTableClass : MetaObject {
+    public class MessageTableClass : TMetaClass {
 
         public static MessageTable.MessageTableClass Instance;
 
@@ -159,7 +159,7 @@ internal class MessageTable {
 
 /////////////////////////////////////////////////
 
-internal class RootObject {
+public class RootObject {
 
     public RootObject() {
     }
@@ -167,8 +167,8 @@ internal class RootObject {
         TObjectHelper.Free(this);
     }
 
-    [return: TAliasType(typeof(MetaObject))]
-    public MetaObject ClassType() {
+    [return: TAliasType(typeof(TMetaClass))]
+    public TMetaClass ClassType() {
         return TObjectHelper.ClassType(this);
     }
     [TMethod(4u)]
@@ -180,8 +180,8 @@ internal class RootObject {
         return TObjectHelper.ClassNameIs(Self, Name);
     }
     [TMethod(4u)]
-    [return: TAliasType(typeof(MetaObject))]
-    public static MetaObject ClassParent(RootObject.RootObjectClass Self) {
+    [return: TAliasType(typeof(TMetaClass))]
+    public static TMetaClass ClassParent(RootObject.RootObjectClass Self) {
         return TObjectHelper.ClassParent(Self);
     }
     [TMethod(4u)]
@@ -189,7 +189,7 @@ internal class RootObject {
         return TObjectHelper.ClassInfo(Self);
     }
     [TMethod(4u)]
-    public static Boolean InheritsFrom(RootObject.RootObjectClass Self, MetaObject AClass) {
+    public static Boolean InheritsFrom(RootObject.RootObjectClass Self, TMetaClass AClass) {
         return TObjectHelper.InheritsFrom(Self, AClass);
     }
     [TMethod(4u)]
@@ -215,7 +215,7 @@ internal class RootObject {
     }
 
     [CLSCompliant(false), ComVisible(false)]
-    public class RootObjectClass : MetaObject {
+    public class RootObjectClass : TMetaClass {
 
         public static RootObject.RootObjectClass Instance;
 

@@ -241,7 +241,7 @@ namespace Borland.Delphi
         #region class fields (auto-generated)
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class MetaClass : a
+        public class MetaClass : TMetaClass
         {
             #region constructors (auto-generated)
             #region ctor 0 (auto-generated)

@@ -28,6 +28,7 @@ namespace Borland.Delphi.Units
         public static TVCLGetClassName VCLGetClassName;
         public static bool TraditionalClassNames = false;
         public static IProxySystemSupport ProxySystemSupport = null;
+        public static Exception VCLDispatchException;
         internal static Hashtable ResourceManagers;
         internal static global::System.Threading.Thread LMainThread;
         internal static int LastRandSeed = -1;
@@ -94,17 +95,17 @@ namespace Borland.Delphi.Units
             MetaTypeMap = RMs;
         }
 
-        public static MetaObject GetMetaClass(RuntimeTypeHandle ATypeHandle)
+        public static TMetaClass GetMetaClass(RuntimeTypeHandle ATypeHandle)
         {
             InitMetaTypeMap();
             Type type;
-            MetaObject TheObject = MetaTypeMap[ATypeHandle] as MetaObject;
+            TMetaClass TheObject = MetaTypeMap[ATypeHandle] as TMetaClass;
 
             if (TheObject == null)
             {
                 Type nextType = Type.GetTypeFromHandle(ATypeHandle);
                 type = nextType;
-                if (!type.IsSubclassOf(typeof(MetaObject)))
+                if (!type.IsSubclassOf(typeof(TMetaClass)))
                     type = type.GetNestedType("@Meta" + type.Name, BindingFlags.NonPublic | BindingFlags.Public);
 
                 // Whichever type is chosen here must declare a static "@Instance" field, or
@@ -112,7 +113,7 @@ namespace Borland.Delphi.Units
                 if (type != null)
                 {
                     // A nested meta type was found, so grab it's singleton instance
-                    TheObject = type.GetField("@Instance").GetValue(null) as MetaObject;
+                    TheObject = type.GetField("@Instance").GetValue(null) as TMetaClass;
                 }
                 else
                 {
@@ -122,11 +123,11 @@ namespace Borland.Delphi.Units
                     if (type != null)
                     {
                         // This recursion stops at System.Object, whose BaseType is null.
-                        MetaObject AParentType = GetMetaClass(type.TypeHandle);
+                        TMetaClass AParentType = GetMetaClass(type.TypeHandle);
                         type = AParentType.GetType();
 
                         // Get the parent class first
-                        if (type.IsSubclassOf(typeof(MetaObject)))
+                        if (type.IsSubclassOf(typeof(TMetaClass)))
                         {
                             Type[] param = null;
                             param = new Type[0];
@@ -135,7 +136,7 @@ namespace Borland.Delphi.Units
                             ci = type.GetConstructor(param);
                             if (ci != null)
                             {
-                                TheObject = ci.Invoke(null) as MetaObject;
+                                TheObject = ci.Invoke(null) as TMetaClass;
                                 // The parent's meta class was built for the parent, so it is
                                 // re-pointed at this type.
                                 TheObject.SetInstanceType(ATypeHandle);
@@ -144,7 +145,7 @@ namespace Borland.Delphi.Units
                     }
                     if (TheObject == null)
                     {
-                        TheObject = new MetaObject(ATypeHandle);
+                        TheObject = new TMetaClass(ATypeHandle);
                     }
                 }
                 AddtoMetaTypeMap(ATypeHandle, TheObject);
@@ -153,14 +154,14 @@ namespace Borland.Delphi.Units
             return TheObject;
         }
 
-        public static MetaObject GetMetaFromObject(Object Obj)
+        public static TMetaClass GetMetaFromObject(Object Obj)
         {
-            MetaObject TheObject;
+            TMetaClass TheObject;
             if (Obj == null)
                 TheObject = null;
             else
-                if (Obj is MetaObject)
-                TheObject = Obj as MetaObject;
+                if (Obj is TMetaClass)
+                TheObject = Obj as TMetaClass;
             else
                 TheObject = GetMetaClass(Obj.GetType().TypeHandle);
 
