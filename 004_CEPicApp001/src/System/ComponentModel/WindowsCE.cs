@@ -102,7 +102,7 @@ namespace System.ComponentModel.Units
 		{
 			// The resource text for msg02 is used as a format string with the property name as its
 			// one argument.
-			return string.Format(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(WindowsCE), msg02), PropertyName);
+			return string.Format(Borland.Delphi.Units.System.GetResourceString(typeof(WindowsCE), msg02), PropertyName);
 		}
 	}
 }
