@@ -15,6 +15,11 @@ namespace CEGPSApp002.Units
       TRuntimeHelpersHelper.RunClassConstructor(typeof(UfMain.Units.UfMain).TypeHandle);
     }
 
+    public static void Main()
+    {
+      RunApplication();
+    }
+
     public static void RunApplication()
     {
       Application.Run(new TfMain());
