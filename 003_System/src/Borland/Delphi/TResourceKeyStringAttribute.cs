@@ -8,7 +8,7 @@ namespace Borland.Delphi {
     /// metadata lookups resolve to TResourceKeyStringAttribute.
     /// </summary>
     [CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-    public class MetaTResourceKeyStringAttribute : TClassMeta {
+    public class MetaTResourceKeyStringAttribute : TMetaClass {
       public MetaTResourceKeyStringAttribute()
         : base() {
         FInstanceTypeHandle = typeof(TResourceKeyStringAttribute).TypeHandle;

@@ -4,6 +4,10 @@ namespace CEGPSApp01.Units
 {
   public sealed class CEGPSApp01
   {
+    public static void Main()
+    {
+      bt();
+    }
     public static void bt()
     {
       // Blocks until the main window closes.

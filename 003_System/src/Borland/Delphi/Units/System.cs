@@ -97,42 +97,42 @@ namespace Borland.Delphi.Units {
       MetaTypeMap = htable;
     }
 
-    public static Borland.Delphi.TClassMeta GetClassMeta(RuntimeTypeHandle ATypeHandle) {
+    public static Borland.Delphi.TMetaClass GetClassMeta(RuntimeTypeHandle ATypeHandle) {
       InitMetaTypeMap();
       Type metaType;
-      Borland.Delphi.TClassMeta metaRecord = MetaTypeMap[ATypeHandle] as Borland.Delphi.TClassMeta;
+      Borland.Delphi.TMetaClass metaRecord = MetaTypeMap[ATypeHandle] as Borland.Delphi.TMetaClass;
       if (metaRecord == null) {
         global::System.Type type;
 
         type = Type.GetTypeFromHandle(ATypeHandle);
 
         metaType = type;
-        if (!metaType.IsSubclassOf(typeof(Borland.Delphi.TClassMeta))) {
+        if (!metaType.IsSubclassOf(typeof(Borland.Delphi.TMetaClass))) {
           metaType = metaType.GetNestedType(String.Concat("@Meta", metaType.Name), BindingFlags.Public | BindingFlags.NonPublic);
         }
         if (metaType != null) {
-          metaRecord = metaType.GetField("@Instance").GetValue(null) as Borland.Delphi.TClassMeta;
+          metaRecord = metaType.GetField("@Instance").GetValue(null) as Borland.Delphi.TMetaClass;
         }
         else {
           metaType = type.BaseType;
           if (metaType != null) {
-            Borland.Delphi.TClassMeta superClassMeta;
+            Borland.Delphi.TMetaClass superClassMeta;
             // Recursion climbs the base types and stops at a type with no BaseType.
             superClassMeta = System.GetClassMeta(metaType.TypeHandle);
             metaType = superClassMeta.GetType();
-            if (metaType.IsSubclassOf(typeof(Borland.Delphi.TClassMeta))) {
+            if (metaType.IsSubclassOf(typeof(Borland.Delphi.TMetaClass))) {
               Type[] paramsTypes = new Type[0];
 
               ConstructorInfo constr;
               constr = metaType.GetConstructor(paramsTypes);
               if (constr != null) {
-                metaRecord = constr.Invoke(null) as Borland.Delphi.TClassMeta;
+                metaRecord = constr.Invoke(null) as Borland.Delphi.TMetaClass;
                 metaRecord.SetInstanceType(ATypeHandle);
               }
             }
           }
           if (metaRecord == null) {
-            metaRecord = new Borland.Delphi.TClassMeta(ATypeHandle);
+            metaRecord = new Borland.Delphi.TMetaClass(ATypeHandle);
           }
 
         }
@@ -143,14 +143,14 @@ namespace Borland.Delphi.Units {
     /// <summary>
     /// Null gives null, and a meta object is returned as its own meta.
     /// </summary>
-    public static Borland.Delphi.TClassMeta GetObjectClassMeta(object Obj) {
-      Borland.Delphi.TClassMeta result;
+    public static Borland.Delphi.TMetaClass GetObjectClassMeta(object Obj) {
+      Borland.Delphi.TMetaClass result;
       if (Obj == null) {
         result = null;
       }
       else {
-        if (Obj is Borland.Delphi.TClassMeta) {
-          result = (Obj as Borland.Delphi.TClassMeta);
+        if (Obj is Borland.Delphi.TMetaClass) {
+          result = (Obj as Borland.Delphi.TMetaClass);
         }
         else {
           result = GetClassMeta(Obj.GetType().TypeHandle);
@@ -217,7 +217,7 @@ namespace Borland.Delphi.Units {
       return RLen;
     }
     public static void Initialize() {
-      SystemCriticalSection = new TCriticalSection();
+      SystemCriticalSection = new RootObject();
       // Encoding.Default gives the device's ANSI code page.
       AnsiEncoding = Encoding.Default;
       // Records the thread that first touched this class as the main thread.
