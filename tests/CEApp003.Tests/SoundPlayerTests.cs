@@ -27,9 +27,9 @@ public class SoundPlayerTests : IDisposable
         TRuntimeHelpersHelper.RunClassConstructor(typeof(CEApp003.Units.CEApp003).TypeHandle);
         Form = new TWinForm1();
         Form.Show();
-        // A RIFF/WAVE header is all the stand-in reads.
         Directory.CreateDirectory(Folder);
         Wave = Path.Combine(Folder, "sound.wav");
+        // A RIFF/WAVE header is all the stand-in reads.
         File.WriteAllBytes(Wave, System.Text.Encoding.ASCII.GetBytes("RIFF\0\0\0\0WAVEfmt "));
         // Mono's file dialog can deadlock while it makes thumbnails of the pictures in its folder,
         // so it opens in this one, which holds none.
