@@ -19,7 +19,6 @@ namespace UGPS_Utils
     /// </summary>
     public void Open(string portName)
     {
-      Close();
       FPort = new FileStream(portName, FileMode.Open, FileAccess.Read);
       Thread reader = new Thread(Read);
       reader.IsBackground = true;
