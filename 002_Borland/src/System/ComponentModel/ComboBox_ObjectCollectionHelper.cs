@@ -31,7 +31,7 @@ namespace System.ComponentModel
 		}
 
 		[Borland.Delphi.TMethod(129)]
-		public void ao(object[] items)
+		public void AddItems(object[] items)
 		{
 			// If FInstance is not a ComboBox.ObjectCollection, the cast yields null and AddRange
 			// gets a null Self.
@@ -63,13 +63,13 @@ namespace System.ComponentModel
 		}
 
 		[Borland.Delphi.TMethod(129)]
-		public void ap([System.Runtime.InteropServices.In] Size Value)
+		public void SetAutoScaleBaseSize([System.Runtime.InteropServices.In] Size Value)
 		{
 			FormHelper.set_AutoScaleBaseSize(FInstance as System.Windows.Forms.Form, Value);
 		}
 
 		[Borland.Delphi.TMethod(129)]
-		public Size aq()
+		public Size GetAutoScaleBaseSize()
 		{
 			Size RESULT;
 			RESULT = FormHelper.get_AutoScaleBaseSize(FInstance as System.Windows.Forms.Form);

@@ -19,7 +19,7 @@ namespace UNEMA_Util.Units
       // nothing to initialize
     }
 
-    private static class NemaEventHandlerCache
+    private static class TypeReferences
     {
       private static string[] TArrayStr;
       private static PositionReceivedEventHandler PositionReceivedEventHandler;

@@ -24,7 +24,7 @@ namespace UfMain.Units
       // nothing to initialize
     }
 
-    private static class MainFormHolder
+    private static class TypeReferences
     {
       private static TfMain TfMain;
     }

@@ -6,9 +6,9 @@ namespace CEGPSApp01.Units
   {
     public static void Main()
     {
-      bt();
+      RunApplication();
     }
-    public static void bt()
+    public static void RunApplication()
     {
       // Blocks until the main window closes.
       Application.Run(new global::UfGPSAppMain.TfGPSAppMain());
@@ -16,7 +16,7 @@ namespace CEGPSApp01.Units
     static CEGPSApp01()
     {
       Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
-      // Sets up the main window's unit before bt() can create that window.
+      // Sets up the main window's unit before RunApplication() can create that window.
       Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(global::UfGPSAppMain.Units.UfGPSAppMain).TypeHandle);
     }
   }

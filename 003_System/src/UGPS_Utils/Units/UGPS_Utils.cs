@@ -2,7 +2,7 @@ namespace UGPS_Utils.Units
 {
   public sealed class UGPS_Utils
   {
-    public static void br()
+    public static void Initialize()
     {
     }
     static UGPS_Utils()
@@ -10,9 +10,9 @@ namespace UGPS_Utils.Units
       // Runs the System unit's setup before this unit's own setup, so runtime support is ready
       // first.
       Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
-      br();
+      Initialize();
     }
-    private static class UnitVars
+    private static class TypeReferences
     {
       private static DataReceivedEventHandler DataReceivedEventHandler;
       private static TGps_Reader TGps_Reader;

@@ -2,7 +2,7 @@ namespace UfGPSAppMain.Units
 {
   public sealed class UfGPSAppMain
   {
-    public static void bs()
+    public static void Initialize()
     {
     }
     static UfGPSAppMain()
@@ -11,12 +11,12 @@ namespace UfGPSAppMain.Units
       Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(System.Drawing.Units.Font).TypeHandle);
       Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(System.Drawing.Units.GraphicsUnit).TypeHandle);
       Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(System.ComponentModel.Units.WindowsCE).TypeHandle);
-      // Forces the GPS utilities unit to finish its setup before bs() runs, so dependencies are
-      // always initialized first.
+      // Forces the GPS utilities unit to finish its setup before Initialize() runs, so
+      // dependencies are always initialized first.
       Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(global::UGPS_Utils.Units.UGPS_Utils).TypeHandle);
-      bs();
+      Initialize();
     }
-    private static class UnitVars
+    private static class TypeReferences
     {
       private static TfGPSAppMain TfGPSAppMain;
     }

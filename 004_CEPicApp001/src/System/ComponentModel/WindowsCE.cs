@@ -96,13 +96,13 @@ namespace System.ComponentModel.Units
 	public sealed class WindowsCE
 	{
 		[Borland.Delphi.TResourceKeyStringAttribute]
-		public const string msg02 = "System.ComponentModel.WindowsCE:msg02";
+		public const string SNETCFDoesNotSupportReadingStringProperty = "System.ComponentModel.WindowsCE:msg02";
 
 		public static string NETCFDoesNotSupportReadingStringProperty(string PropertyName)
 		{
-			// The resource text for msg02 is used as a format string with the property name as its
-			// one argument.
-			return string.Format(Borland.Delphi.Units.System.GetResourceString(typeof(WindowsCE), msg02), PropertyName);
+			// The resource text for SNETCFDoesNotSupportReadingStringProperty is used as a format
+			// string with the property name as its one argument.
+			return string.Format(Borland.Delphi.Units.System.GetResourceString(typeof(WindowsCE), SNETCFDoesNotSupportReadingStringProperty), PropertyName);
 		}
 	}
 }

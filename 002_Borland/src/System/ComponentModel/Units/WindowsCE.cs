@@ -8,7 +8,7 @@ namespace System.ComponentModel.Units
   public sealed class WindowsCE
   {
     [TResourceKeyString]
-    public const string msg02 = "System.ComponentModel.WindowsCE:msg02";
+    public const string SNETCFDoesNotSupportReadingStringProperty = "System.ComponentModel.WindowsCE:msg02";
 
     static WindowsCE()
     {
@@ -23,9 +23,9 @@ namespace System.ComponentModel.Units
     {
       string result;
 
-      // msg02 is a resource key, not the message text. The format string looked up by that key
-      // receives PropertyName as its first argument.
-      result = string.Format(Borland.Delphi.Units.System.GetResourceString(typeof(WindowsCE), msg02), PropertyName);
+      // SNETCFDoesNotSupportReadingStringProperty is a resource key, not the message text. The
+      // format string looked up by that key receives PropertyName as its first argument.
+      result = string.Format(Borland.Delphi.Units.System.GetResourceString(typeof(WindowsCE), SNETCFDoesNotSupportReadingStringProperty), PropertyName);
       return result;
     }
 
@@ -34,7 +34,7 @@ namespace System.ComponentModel.Units
       // nothing to initialize
     }
 
-    private static class SystemHelperCache
+    private static class TypeReferences
     {
       private static object[] TArrayOfSystem_Object;
       private static ControlHelper ControlHelper;
