@@ -367,17 +367,17 @@ namespace Borland.Delphi.Units
 		/// <returns> returns left string relational to right string </returns>
 		public static int CompareString([global::System.Runtime.InteropServices.In] string L, [global::System.Runtime.InteropServices.In] string R)
 		{
-			int RetVal;
+			int Pos;
 			char LC, RC;
 			int LLen = StringLength(L);
 			int CompareRslt;
 			int RLen = StringLength(R);
-			RetVal = 1;
-			// RetVal is a 1-based position. For "ab" against "abc" the loop ends at 3; 3 > LLen(2)
-			// but 3 <= RLen(3), so the result is -1.
-			for (; RetVal <= LLen && RetVal <= RLen; RetVal++) {
-				LC = L[RetVal - 1];
-				RC = R[RetVal - 1];
+			Pos = 1;
+			// Pos is a 1-based position. For "ab" against "abc" the loop ends at 3; 3 > LLen(2) but
+			// 3 <= RLen(3), so the result is -1.
+			for (; Pos <= LLen && Pos <= RLen; Pos++) {
+				LC = L[Pos - 1];
+				RC = R[Pos - 1];
 				// Ordinal: compares UTF-16 code units, not culture order. Null counts as empty.
 				if (LC != RC) {
 					if (LC < RC) {
@@ -388,9 +388,9 @@ namespace Borland.Delphi.Units
 					return CompareRslt;
 				}
 			}
-			if (RetVal <= LLen) {
+			if (Pos <= LLen) {
 				CompareRslt = 1;
-			} else if (RetVal <= RLen) {
+			} else if (Pos <= RLen) {
 				CompareRslt = -1;
 			} else {
 				CompareRslt = 0;

@@ -54,7 +54,7 @@ namespace UMain
 			base.Dispose(Disposing);
 		}
 
-		#region ???????????Win Form ??????????
+		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
 			this.TCFImgCtrl1 = new CustomCFCtrl.TCFImgCtrl();

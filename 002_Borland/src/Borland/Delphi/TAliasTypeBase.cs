@@ -201,9 +201,9 @@ namespace Borland.Delphi
 			// IsAssignableFrom holds for the same type.
 			if (Self != null && AClass != null)
 			{
-				System.Type me = TObjectHelper.ClassInfo(Self);
-				System.Type menemu = TObjectHelper.ClassInfo(AClass);
-				Result = menemu.IsAssignableFrom(me);
+				System.Type SelfType = TObjectHelper.ClassInfo(Self);
+				System.Type AClassType = TObjectHelper.ClassInfo(AClass);
+				Result = AClassType.IsAssignableFrom(SelfType);
 			}
 			return Result;
 		}

@@ -87,12 +87,12 @@ namespace Borland.Delphi.Units
         /// </summary>
         internal static void AddtoMetaTypeMap(RuntimeTypeHandle ATypeHandle, Object AClass)
         {
-            Hashtable RMs = MetaTypeMap.Clone() as Hashtable;
+            Hashtable map = MetaTypeMap.Clone() as Hashtable;
 
-            if (!RMs.Contains(ATypeHandle))
-                RMs.Add(ATypeHandle, AClass);
+            if (!map.Contains(ATypeHandle))
+                map.Add(ATypeHandle, AClass);
 
-            MetaTypeMap = RMs;
+            MetaTypeMap = map;
         }
 
         public static TMetaClass GetMetaClass(RuntimeTypeHandle ATypeHandle)
@@ -203,7 +203,7 @@ namespace Borland.Delphi.Units
             int l;
             char lc, rc;
             int lLen = GetStringLength(L);
-            int stmp;
+            int result;
             int rLen = GetStringLength(R);
 
             // l is a 1-based position, so characters are read at l - 1.
@@ -224,13 +224,13 @@ namespace Borland.Delphi.Units
             }
 
             if (l <= lLen)
-                stmp = 1;
+                result = 1;
             else if (l <= rLen)
-                stmp = -1;
+                result = -1;
             else
-                stmp = 0;
+                result = 0;
 
-            return stmp;
+            return result;
         }
 
 

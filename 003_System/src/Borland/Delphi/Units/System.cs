@@ -183,38 +183,38 @@ namespace Borland.Delphi.Units {
     /// shorter string that is a prefix sorts first, so "ab" vs "abc" gives -1.
     /// </summary>
     public static int CompareStrings([global::System.Runtime.InteropServices.In] string L, [global::System.Runtime.InteropServices.In] string R) {
-      int result;
-      char Chr;
-      char Chr1;
+      int pos;
+      char LChr;
+      char RChr;
       int LLen = StringLength(L);
-      int RLen;
-      int MaxLen = StringLength(R);
-      result = 1;
-      // result is the 1-based position scanned, and MaxLen holds the length of R.
-      while (result <= LLen && result <= MaxLen) {
-        Chr = L[result - 1];
-        Chr1 = R[result - 1];
-        if (Chr != Chr1) {
-          if (Chr < Chr1) {
+      int result;
+      int RLen = StringLength(R);
+      pos = 1;
+      // pos is the 1-based position scanned.
+      while (pos <= LLen && pos <= RLen) {
+        LChr = L[pos - 1];
+        RChr = R[pos - 1];
+        if (LChr != RChr) {
+          if (LChr < RChr) {
             return -1;
           }
           return 1;
         }
-        result++;
+        pos++;
       }
       // Reached with no mismatch, so the longer string is the greater one.
-      if (result <= LLen) {
-        RLen = 1;
+      if (pos <= LLen) {
+        result = 1;
       }
       else {
-        if (result <= MaxLen) {
-          RLen = -1;
+        if (pos <= RLen) {
+          result = -1;
         }
         else {
-          RLen = 0;
+          result = 0;
         }
       }
-      return RLen;
+      return result;
     }
     public static void Initialize() {
       SystemCriticalSection = new RootObject();
