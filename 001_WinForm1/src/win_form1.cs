@@ -90,7 +90,7 @@ namespace WinForm1
 			this.Controls.Add(this.Button2);
 			this.Controls.Add(this.Button1);
 			this.Controls.Add(this.TextBox1);
-			this.Font = global::System.Drawing.Units.Font.Create("新細明體", (float)12, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Pixel, unchecked((byte)(136)));
+			this.Font = global::System.Drawing.Units.Font.Create("新細明體", 12, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Pixel, unchecked((byte)(136)));
 			global::System.ComponentModel.ControlHelper.set_Name(this, "TWinForm1");
 			this.Text = "BDS2006";
 			global::System.ComponentModel.ControlHelper.ResumeLayout(this, false);
@@ -106,19 +106,19 @@ namespace WinForm1
 		{
 			// 131072 is 0x20000, SND_FILENAME alone; without SND_ASYNC the call returns only after
 			// the sound finishes, so the form does not respond meanwhile.
-			WinForm1.Units.WinForm1.PlaySound(this.TextBox1.Text, global::System.IntPtr.Zero, unchecked((int)131072));
+			WinForm1.Units.WinForm1.PlaySound(this.TextBox1.Text, global::System.IntPtr.Zero, 131072);
 		}
 		private void Button3_Click(object sender, EventArgs e)
 		{
 			// 131081 is 0x20009: SND_FILENAME with SND_LOOP (8) and SND_ASYNC (1), so the file
 			// repeats in the background until another PlaySound call replaces or stops it.
-			WinForm1.Units.WinForm1.PlaySound(this.TextBox1.Text, global::System.IntPtr.Zero, unchecked((int)131081));
+			WinForm1.Units.WinForm1.PlaySound(this.TextBox1.Text, global::System.IntPtr.Zero, 131081);
 		}
 		private void Button4_Click(object sender, EventArgs e)
 		{
 			// A null sound name stops whatever sound is playing; the flags are then not used to
 			// pick a file.
-			WinForm1.Units.WinForm1.PlaySound(null, global::System.IntPtr.Zero, unchecked((int)131080));
+			WinForm1.Units.WinForm1.PlaySound(null, global::System.IntPtr.Zero, 131080);
 		}
 		private void TextBox1_TextChanged(object sender, EventArgs e)
 		{
@@ -169,9 +169,7 @@ namespace WinForm1
 			}
 			public virtual object CreateInstance()
 			{
-				object result;
-				result = new TWinForm1();
-				return result;
+				return new TWinForm1();
 			}
 		}
 
@@ -261,8 +259,7 @@ namespace Borland.Delphi.Units
 				}
 				ResourceManagers = LResourceManagers;
 			}
-			string RetVal = LResourceManager.GetString(ID);
-			return RetVal;
+			return LResourceManager.GetString(ID);
 		}
 		internal static Hashtable MetaTypeMap;
 		internal static void InitMetaTypeMap()
@@ -341,12 +338,10 @@ namespace Borland.Delphi.Units
 		/// <returns> message id </returns>
 		internal static int GetMessageID(object Obj)
 		{
-			int RetVal;
 			// Expects the first public field to be an int holding the ID; the cast throws
 			// otherwise.
 			FieldInfo LFieldInfo = Obj.GetType().GetFields()[0];
-			RetVal = (int)LFieldInfo.GetValue(Obj);
-			return RetVal;
+			return (int)LFieldInfo.GetValue(Obj);
 		}
 		/// <summary> Length of string
 		/// </summary>
@@ -356,7 +351,7 @@ namespace Borland.Delphi.Units
 		{
 			int RetVal = 0;
 			if (Dest != null) {
-				RetVal = Dest?.Length ?? 0;
+				RetVal = Dest.Length;
 			}
 			return RetVal;
 		}
@@ -424,8 +419,7 @@ namespace System.ComponentModel.Units
 		public static string NETCFDoesNotSupportReadingStringProperty([global::System.Runtime.InteropServices.In] string PropertyName)
 		{
 			// If the key is missing, GetString returns null and string.Format throws.
-			string RetVal = string.Format(Borland.Delphi.Units.System.LoadResourceString(typeof(WindowsCE), WindowsCE.SNETCFDoesNotSupportReadingStringProperty), PropertyName);
-			return RetVal;
+			return string.Format(Borland.Delphi.Units.System.LoadResourceString(typeof(WindowsCE), WindowsCE.SNETCFDoesNotSupportReadingStringProperty), PropertyName);
 		}
 
 		public static void _Init_Sequence()

@@ -16,8 +16,7 @@ internal class MessageTable {
     internal System.Reflection.MethodInfo GetItems(int Index) {
         // Hashtable returns null for a missing key, so an unmapped ID yields null instead of
         // throwing. The int is boxed, so the lookup matches on the ID value.
-        System.Reflection.MethodInfo Result = (System.Reflection.MethodInfo) FMethods[Index];
-        return Result;
+        return (System.Reflection.MethodInfo) FMethods[Index];
     }
     public MessageTable(System.Type ClassType) {
 
@@ -69,14 +68,12 @@ internal class MessageTable {
     [System.Runtime.CompilerServices.IndexerName("Items")]
     public System.Reflection.MethodInfo this[int Index] {
         get {
-            System.Reflection.MethodInfo Result = GetItems(Index);
-            return Result;
+            return GetItems(Index);
         }
     }
     public System.Reflection.MethodInfo Default {
         get {
-            System.Reflection.MethodInfo Result = FDefault;
-            return Result;
+            return FDefault;
         }
     }
     public void Free() {
@@ -151,8 +148,7 @@ internal class MessageTable {
 
         public virtual System.Object CreateInstance(System.Type ClassType) {
         // Each call scans the given type again. Nothing is cached here.
-        System.Object Result = new MessageTable(ClassType);
-        return Result;
+        return new MessageTable(ClassType);
         }
     }
 }
@@ -230,8 +226,7 @@ public class RootObject {
         }
 
         public virtual System.Object CreateInstance() {
-        System.Object Result = new RootObject();
-        return Result;
+        return new RootObject();
         }
     }
 }

@@ -304,7 +304,7 @@ namespace Borland.Delphi
 					{
 						// The handler's first parameter decides the message type; a by-ref
 						// parameter is unwrapped to its element type.
-						Type expectedType = ((System.Reflection.ParameterInfo)(currentMethod.GetParameters())[0]).ParameterType;
+						Type expectedType = currentMethod.GetParameters()[0].ParameterType;
 						if (expectedType.IsByRef)
 						{
 							expectedType = expectedType.GetElementType();
@@ -391,15 +391,13 @@ namespace Borland.Delphi
 		[TMethod(129u)]
 		public System.Object InstanceFieldAddress([System.Runtime.InteropServices.InAttribute()] System.String AName)
 		{
-			System.Object Result = TObjectHelper.FieldAddress(FInstance, AName);
-			return Result;
+			return TObjectHelper.FieldAddress(FInstance, AName);
 		}
 
 		[TMethod(129u)]
 		public TMetaClass InstanceClassType()
 		{
-			TMetaClass Result = TObjectHelper.ClassType(FInstance);
-			return Result;
+			return TObjectHelper.ClassType(FInstance);
 		}
 
 		[TMethod(129u)]

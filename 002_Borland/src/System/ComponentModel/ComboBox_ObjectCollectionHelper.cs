@@ -49,11 +49,9 @@ namespace System.ComponentModel
 		[Borland.Delphi.TMethod(32)]
         public static System.Drawing.Size get_AutoScaleBaseSize(System.Windows.Forms.Form Self)
 		{
-			Size T;
 			// Always minus one by minus one, whatever the form's state, and the setter stores
 			// nothing, so a value written is never read back.
-			T = new Size(-1, -1);
-			return T;
+			return new Size(-1, -1);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -71,9 +69,7 @@ namespace System.ComponentModel
 		[Borland.Delphi.TMethod(129)]
 		public Size GetAutoScaleBaseSize()
 		{
-			Size RESULT;
-			RESULT = FormHelper.get_AutoScaleBaseSize(FInstance as System.Windows.Forms.Form);
-			return RESULT;
+			return FormHelper.get_AutoScaleBaseSize(FInstance as System.Windows.Forms.Form);
 		}
 	}
 }

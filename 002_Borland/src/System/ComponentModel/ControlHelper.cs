@@ -28,8 +28,7 @@ namespace System.ComponentModel
             // Reading Name is unsupported on this platform, so the value comes from the shared
             // fallback helper, which is given the property label "Control.Name". No Control member
             // is read, so the result never reflects a name that was set.
-            string _result; _result = ComponentModel.Units.WindowsCE.NETCFDoesNotSupportReadingStringProperty("Control.Name");
-            return (string)(_result);
+            return ComponentModel.Units.WindowsCE.NETCFDoesNotSupportReadingStringProperty("Control.Name");
         }
         #endregion get_Name (auto-generated)
         #region set_Name (auto-generated)
@@ -50,8 +49,7 @@ namespace System.ComponentModel
             // A fixed -1 is returned instead of reading the control. Callers that sort or compare
             // tab order get the same value for every control, so the order they produce is not
             // meaningful.
-            int _result; _result = -1;
-            return (int)(_result);
+            return -1;
         }
         #endregion get_TabIndex (auto-generated)
         #region set_TabIndex (auto-generated)
@@ -68,8 +66,7 @@ namespace System.ComponentModel
         {
             // A fixed false is returned whatever was passed to set_TabStop, because writes are
             // discarded.
-            bool _result; _result = false;
-            return (bool)(_result);
+            return false;
         }
         #endregion get_TabStop (auto-generated)
         #region set_TabStop (auto-generated)
@@ -85,8 +82,7 @@ namespace System.ComponentModel
         public static string get_AccessibleDescription(System.Windows.Forms.Control Self)
         {
             // Same fallback path as get_Name, with the label "Control.AccessibleDescription".
-            string _result; _result = ComponentModel.Units.WindowsCE.NETCFDoesNotSupportReadingStringProperty("Control.AccessibleDescription");
-            return (string)(_result);
+            return ComponentModel.Units.WindowsCE.NETCFDoesNotSupportReadingStringProperty("Control.AccessibleDescription");
         }
         #endregion get_AccessibleDescription (auto-generated)
         #region get_Tag (auto-generated)
@@ -96,8 +92,7 @@ namespace System.ComponentModel
         {
             // Always null, so any object stored through set_Tag or SetTag is not returned. Code
             // that keeps per-control state in Tag must keep it somewhere else.
-            object _result; _result = null;
-            return (object)(_result);
+            return null;
         }
         #endregion get_Tag (auto-generated)
         #region SuspendLayout (auto-generated)
@@ -167,16 +162,14 @@ namespace System.ComponentModel
         public object GetTag()
         {
             // Because get_Tag is fixed, this always returns null.
-            object _result; _result = get_Tag(FInstance as System.Windows.Forms.Control);
-            return (object)(_result);
+            return get_Tag(FInstance as System.Windows.Forms.Control);
         }
         #endregion GetTag (auto-generated)
         #region GetAccessibleDescription (auto-generated)
         [Borland.Delphi.TMethod(129u)]
         public string GetAccessibleDescription()
         {
-            string _result; _result = get_AccessibleDescription(FInstance as System.Windows.Forms.Control);
-            return (string)(_result);
+            return get_AccessibleDescription(FInstance as System.Windows.Forms.Control);
         }
         #endregion GetAccessibleDescription (auto-generated)
         #region SetTabStop (auto-generated)
@@ -190,8 +183,7 @@ namespace System.ComponentModel
         [Borland.Delphi.TMethod(129u)]
         public bool GetTabStop()
         {
-            bool _result; _result = get_TabStop(FInstance as System.Windows.Forms.Control);
-            return (bool)(_result);
+            return get_TabStop(FInstance as System.Windows.Forms.Control);
         }
         #endregion GetTabStop (auto-generated)
         #region SetTabIndex (auto-generated)
@@ -206,8 +198,7 @@ namespace System.ComponentModel
         public int GetTabIndex()
         {
             // Always -1, for the same reason as get_TabIndex.
-            int _result; _result = get_TabIndex(FInstance as System.Windows.Forms.Control);
-            return (int)(_result);
+            return get_TabIndex(FInstance as System.Windows.Forms.Control);
         }
         #endregion GetTabIndex (auto-generated)
         #region SetName (auto-generated)
@@ -221,8 +212,7 @@ namespace System.ComponentModel
         [Borland.Delphi.TMethod(129u)]
         public string GetName()
         {
-            string _result; _result = get_Name(FInstance as System.Windows.Forms.Control);
-            return (string)(_result);
+            return get_Name(FInstance as System.Windows.Forms.Control);
         }
         #endregion GetName (auto-generated)
         #endregion instance methods (auto-generated)
@@ -264,8 +254,7 @@ namespace Borland.Delphi
             public virtual object NewInstance()
             {
                 // Uses the parameterless constructor, so every instance it returns is identical.
-                object _result; _result = new TResourceKeyStringAttribute();
-                return (object)(_result);
+                return new TResourceKeyStringAttribute();
             }
             #endregion NewInstance (auto-generated)
             #endregion instance methods (auto-generated)

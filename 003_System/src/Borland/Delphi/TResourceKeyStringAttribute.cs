@@ -18,8 +18,7 @@ namespace Borland.Delphi {
       /// </summary>
       public static MetaTResourceKeyStringAttribute Instance = new MetaTResourceKeyStringAttribute();
       public virtual object GetInstance() {
-        object result = new TResourceKeyStringAttribute();
-        return result;
+        return new TResourceKeyStringAttribute();
       }
     }
   }

@@ -21,9 +21,9 @@ namespace System.ComponentModel
       object obj;
       // Items are added one by one in array order; duplicates and null elements are passed to Add
       // as they stand.
-      for ( index = 0u; (int) index < (items != null ? items.Length : 0); ++index)
+      for ( index = 0u; index < (items != null ? items.Length : 0); ++index)
       {
-        obj = items[(int) index];
+        obj = items[index];
         Self.Add(obj);
       }
     }

@@ -16,8 +16,7 @@ namespace System.ComponentModel {
     /// </summary>
     [Borland.Delphi.TMethod(32)]
     public static string get_Name(Control Self) {
-      string result = ComponentModel.Units.WindowsCE.NETCFDoesNotSupportReadingStringProperty("Control.Name");
-      return result;
+      return ComponentModel.Units.WindowsCE.NETCFDoesNotSupportReadingStringProperty("Control.Name");
     }
 
     /// <summary>
@@ -32,8 +31,7 @@ namespace System.ComponentModel {
     /// </summary>
     [Borland.Delphi.TMethod(32)]
     public static int get_TabIndex(Control Self) {
-      int result = -1;
-      return result;
+      return -1;
     }
 
     [Borland.Delphi.TMethod(32)]
@@ -45,8 +43,7 @@ namespace System.ComponentModel {
     /// </summary>
     [Borland.Delphi.TMethod(32)]
     public static bool get_TabStop(Control Self) {
-      bool result = false;
-      return result;
+      return false;
     }
 
     [Borland.Delphi.TMethod(32)]
@@ -55,8 +52,7 @@ namespace System.ComponentModel {
 
     [Borland.Delphi.TMethod(32)]
     public static string get_AccessibleDescription(Control Self) {
-      string result = ComponentModel.Units.WindowsCE.NETCFDoesNotSupportReadingStringProperty("Control.AccessibleDescription");
-      return result;
+      return ComponentModel.Units.WindowsCE.NETCFDoesNotSupportReadingStringProperty("Control.AccessibleDescription");
     }
 
     /// <summary>
@@ -64,8 +60,7 @@ namespace System.ComponentModel {
     /// </summary>
     [Borland.Delphi.TMethod(32)]
     public static Object get_Tag(Control Self) {
-      Object result =  null;
-      return result;
+      return null;
     }
 
     /// <summary>
@@ -114,14 +109,12 @@ namespace System.ComponentModel {
     }
     [Borland.Delphi.TMethod(0x81)]
     public Object GetTag() {
-      Object result = ControlHelper.get_Tag((FInstance as Control));
-      return result;
+      return ControlHelper.get_Tag((FInstance as Control));
     }
 
     [Borland.Delphi.TMethod(0x81)]
     public string GetAccessibleDescription() {
-      string result = ControlHelper.get_AccessibleDescription((FInstance as Control));
-      return result;
+      return ControlHelper.get_AccessibleDescription((FInstance as Control));
     }
 
     [Borland.Delphi.TMethod(0x81)]
@@ -131,8 +124,7 @@ namespace System.ComponentModel {
 
     [Borland.Delphi.TMethod(0x81)]
     public bool GetTabStop() {
-      bool result = ControlHelper.get_TabStop((FInstance as Control));
-      return result;
+      return ControlHelper.get_TabStop((FInstance as Control));
     }
 
     [Borland.Delphi.TMethod(0x81)]
@@ -142,8 +134,7 @@ namespace System.ComponentModel {
 
     [Borland.Delphi.TMethod(0x81)]
     public int GetTabIndex() {
-      int result = ControlHelper.get_TabIndex((FInstance as Control));
-      return result;
+      return ControlHelper.get_TabIndex((FInstance as Control));
     }
 
     /// <summary>
@@ -156,8 +147,7 @@ namespace System.ComponentModel {
 
     [Borland.Delphi.TMethod(0x81)]
     public string GetName() {
-      string result = ControlHelper.get_Name((FInstance as Control));
-      return result;
+      return ControlHelper.get_Name((FInstance as Control));
     }
   }
 }

@@ -16,8 +16,7 @@ namespace System.ComponentModel {
     /// </summary>
     [Borland.Delphi.TMethod(32)]
     public static Size get_AutoScaleBaseSize(Form Self) {
-      Size result = new Size(-1, -1);
-      return result;
+      return new Size(-1, -1);
     }
 
     [Borland.Delphi.TMethod(32)]
@@ -30,8 +29,7 @@ namespace System.ComponentModel {
     }
     [Borland.Delphi.TMethod(0x81)]
     public Size GetAutoScaleBaseSize() {
-      Size result = FormHelper.get_AutoScaleBaseSize((FInstance as Form));
-      return result;
+      return FormHelper.get_AutoScaleBaseSize((FInstance as Form));
     }
   }
 }

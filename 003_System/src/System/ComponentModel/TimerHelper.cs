@@ -18,8 +18,7 @@ namespace System.ComponentModel
     [Borland.Delphi.TMethod(0x28)]
     public static Timer Create(Timer Self, IContainer container)
     {
-      Timer result = Self;
-      return result;
+      return Self;
     }
   }
 }

@@ -18,8 +18,8 @@ namespace Borland.Delphi.Units
         /// </summary>
         public static readonly ushort[][] MonthDays = new ushort[2][]
         {
-            new ushort[12] { (ushort)31, (ushort)28, (ushort)31, (ushort)30, (ushort)31, (ushort)30, (ushort)31, (ushort)31, (ushort)30, (ushort)31, (ushort)30, (ushort)31 }, 
-            new ushort[12] { (ushort)31, (ushort)29, (ushort)31, (ushort)30, (ushort)31, (ushort)30, (ushort)31, (ushort)31, (ushort)30, (ushort)31, (ushort)30, (ushort)31 }
+            new ushort[12] { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 }, 
+            new ushort[12] { 31, 29, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 }
         };
         public static int RandSeed = 0;
         public static object Background;
@@ -70,9 +70,7 @@ namespace Borland.Delphi.Units
                 ResourceManagers = RMs;
             }
 
-            string s = resourceManager.GetString(ID);
-
-            return s;
+            return resourceManager.GetString(ID);
         }
 
         internal static void InitMetaTypeMap()
@@ -129,8 +127,7 @@ namespace Borland.Delphi.Units
                         // Get the parent class first
                         if (type.IsSubclassOf(typeof(TMetaClass)))
                         {
-                            Type[] param = null;
-                            param = new Type[0];
+                            Type[] param = new Type[0];
 
                             ConstructorInfo ci;
                             ci = type.GetConstructor(param);
@@ -176,8 +173,7 @@ namespace Borland.Delphi.Units
         internal static int GetMessageID(Object Obj)
         {
             FieldInfo fi = Obj.GetType().GetFields()[0];
-            int i = (int)fi.GetValue(Obj);
-            return i;
+            return (int)fi.GetValue(Obj);
         }
 
         /// <summary>
@@ -188,7 +184,7 @@ namespace Borland.Delphi.Units
             int i = 0;
 
             if (Dest != null)
-                i = Dest?.Length ?? 0;
+                i = Dest.Length;
 
             return i;
         }

@@ -21,12 +21,9 @@ namespace System.ComponentModel.Units
 
     public static string NETCFDoesNotSupportReadingStringProperty([In] string PropertyName)
     {
-      string result;
-
       // SNETCFDoesNotSupportReadingStringProperty is a resource key, not the message text. The
       // format string looked up by that key receives PropertyName as its first argument.
-      result = string.Format(Borland.Delphi.Units.System.GetResourceString(typeof(WindowsCE), SNETCFDoesNotSupportReadingStringProperty), PropertyName);
-      return result;
+      return string.Format(Borland.Delphi.Units.System.GetResourceString(typeof(WindowsCE), SNETCFDoesNotSupportReadingStringProperty), PropertyName);
     }
 
     public static void InitializeUnit()

@@ -13,11 +13,9 @@ public sealed class Font
 	
 	public static System.Drawing.Font Create(string AFamilyName, float AEmSize, System.Drawing.FontStyle AStyle, System.Drawing.GraphicsUnit AUnit, byte AGdiCharSet)
 	{
-		System.Drawing.Font result = default(System.Drawing.Font);
 		// Only family, size and style reach the constructor; AUnit and AGdiCharSet are ignored, so
 		// the font always uses the constructor's default unit and character set.
-		result = new System.Drawing.Font(AFamilyName, AEmSize, AStyle);
-		return result;
+		return new System.Drawing.Font(AFamilyName, AEmSize, AStyle);
 	}
 	
 	public static void Font_StaticConstruct()

@@ -15,12 +15,12 @@ namespace Borland.Delphi.Units {
     /// </summary>
     public static readonly ushort[][] MonthDays = new ushort[][] {
       new ushort[] { 
-            (ushort) 31, (ushort) 28, (ushort) 31, (ushort) 30, (ushort) 31, (ushort) 30, 
-            (ushort) 31, (ushort) 31, (ushort) 30, (ushort) 31, (ushort) 30, (ushort) 31
+            31, 28, 31, 30, 31, 30, 
+            31, 31, 30, 31, 30, 31
         }, 
       new ushort[] { 
-            (ushort) 31, (ushort) 29, (ushort) 31, (ushort) 30, (ushort) 31, (ushort) 30, 
-            (ushort) 31, (ushort) 31, (ushort) 30, (ushort) 31, (ushort) 30, (ushort) 31
+            31, 29, 31, 30, 31, 30, 
+            31, 31, 30, 31, 30, 31
         }
     };
     public static int RandSeed;
@@ -54,7 +54,6 @@ namespace Borland.Delphi.Units {
     /// Returns null when ID is absent.
     /// </summary>
     public static string LoadResourceString(Type AType, string ID) {
-      string result;
       Hashtable htable;
       if (ResourceManagers == null) {
         ResourceManagers = new Hashtable();
@@ -73,8 +72,7 @@ namespace Borland.Delphi.Units {
         }
         ResourceManagers = htable;
       }
-      result = resourceManager.GetString(ID);
-      return result;
+      return resourceManager.GetString(ID);
     }
 
     internal static void InitMetaTypeMap() {
@@ -166,14 +164,13 @@ namespace Borland.Delphi.Units {
     internal static int GetMessageID(Object Obj) {
       global::System.Reflection.FieldInfo field;
       field = Obj.GetType().GetFields()[0];
-      int result = (int)field.GetValue(Obj);
-      return result;
+      return (int)field.GetValue(Obj);
     }
 
     public static int StringLength([In()] String Dest) {
       int result = 0;
       if (Dest != null) {
-        result = Dest?.Length ?? 0;
+        result = Dest.Length;
       }
       return result;
     }

@@ -18,8 +18,7 @@ namespace System.Drawing.Units
     /// uses the constructor's default unit.
     /// </summary>
     public static System.Drawing.Font Create(string AFamilyName, float AEmSize, System.Drawing.FontStyle AStyle, System.Drawing.GraphicsUnit AUnit, byte AGdiCharSet) {
-      System.Drawing.Font result = new System.Drawing.Font(AFamilyName, AEmSize, AStyle);
-      return result;
+      return new System.Drawing.Font(AFamilyName, AEmSize, AStyle);
     }
 
     public static void Initialize() {
