@@ -188,7 +188,7 @@ namespace Borland.Delphi
 			}
 			else
 			{
-				Result = ((AObj1 == null && AObj2 == null) == true);
+				Result = AObj1 == null && AObj2 == null;
 			}
 			return Result;
 		}

@@ -24,8 +24,7 @@ namespace System.ComponentModel
 			uint I = 0U;
 			while (I < items.Length)
 			{
-				object value = items[I];
-				Self.Add(value);
+				Self.Add(items[I]);
 				I++;
 			}
 		}

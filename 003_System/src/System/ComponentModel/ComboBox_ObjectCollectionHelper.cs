@@ -18,13 +18,11 @@ namespace System.ComponentModel
       if (items == null)
         throw new ArgumentNullException("items");
       uint index;
-      object obj;
       // Items are added one by one in array order; duplicates and null elements are passed to Add
       // as they stand.
       for ( index = 0u; index < (items != null ? items.Length : 0); ++index)
       {
-        obj = items[index];
-        Self.Add(obj);
+        Self.Add(items[index]);
       }
     }
 
